@@ -1,0 +1,16 @@
+using System;
+using System.ComponentModel;
+using Rendanix.Model;
+
+namespace Rendanix.Patient.Request
+{
+    /// <summary>
+    /// 获取病人住院信息列表请求类
+    /// </summary>
+    [Serializable]
+    [Description("获取病人住院信息列表请求类")]
+    [DisplayName("获取病人住院信息列表请求类")]
+    public class ListInpatientRequest : IRequest
+    {
+    }
+}
