@@ -1,7 +1,6 @@
 // Stand-in for a CAP message broker: no CAP transport package is served here, so this small
 // in-memory queue carries CAP's messages inside the one process. CAP's own storage (PostgreSQL)
 // still keeps every published and received message.
-using System.Collections.Concurrent;
 using System.Threading.Channels;
 using DotNetCore.CAP;
 using DotNetCore.CAP.Messages;
@@ -11,36 +10,57 @@ using Microsoft.Extensions.DependencyInjection;
 namespace CapInMemoryQueue;
 
 /// <summary>
-/// 进程内消息队列：每个订阅组一个通道，消息按名称投递给订阅了它的每个组
+/// 进程内消息队列：每个订阅组一个通道，消息按名称投递给订阅了它的每个组；
+/// 尚无组订阅的消息留待第一个订阅它的组
 /// </summary>
 public class InMemoryQueue
 {
-    private readonly ConcurrentDictionary<string, (Channel<TransportMessage> Channel, HashSet<string> Topics)> _groups = new();
+    private readonly Dictionary<string, (Channel<TransportMessage> Channel, HashSet<string> Topics)> _groups = new();
+    private readonly List<TransportMessage> _pending = new();
 
     /// <summary>
     /// 订阅组加入队列
     /// </summary>
     public Channel<TransportMessage> Subscribe(string group, IEnumerable<string> topics)
     {
-        var entry = _groups.GetOrAdd(group, _ => (Channel.CreateUnbounded<TransportMessage>(), new HashSet<string>()));
-        lock (entry.Topics) entry.Topics.UnionWith(topics);
-        return entry.Channel;
+        lock (_groups)
+        {
+            if (!_groups.TryGetValue(group, out var entry))
+            {
+                _groups[group] = entry = (Channel.CreateUnbounded<TransportMessage>(), new HashSet<string>());
+            }
+            entry.Topics.UnionWith(topics);
+            foreach (var message in _pending.Where(x => entry.Topics.Contains(x.GetName())).ToList())
+            {
+                _pending.Remove(message);
+                Deliver(group, entry.Channel, message);
+            }
+            return entry.Channel;
+        }
     }
 
     /// <summary>
-    /// 投递消息，每个订阅组各得一份，并带上组名头
+    /// 投递消息，每个订阅组各得一份
     /// </summary>
     public void Send(TransportMessage message)
     {
-        foreach (var (group, entry) in _groups)
+        lock (_groups)
         {
-            lock (entry.Topics)
+            var delivered = false;
+            foreach (var (group, entry) in _groups.Where(x => x.Value.Topics.Contains(message.GetName())))
             {
-                if (!entry.Topics.Contains(message.GetName())) continue;
+                Deliver(group, entry.Channel, message);
+                delivered = true;
             }
-            var headers = new Dictionary<string, string>(message.Headers) { [Headers.Group] = group };
-            entry.Channel.Writer.TryWrite(new TransportMessage(headers, message.Body));
+            if (!delivered) _pending.Add(message);
         }
+    }
+
+    // CAP finds the subscriber by message name and the group header.
+    private static void Deliver(string group, Channel<TransportMessage> channel, TransportMessage message)
+    {
+        var headers = new Dictionary<string, string>(message.Headers) { [Headers.Group] = group };
+        channel.Writer.TryWrite(new TransportMessage(headers, message.Body));
     }
 }
 

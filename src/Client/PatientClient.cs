@@ -1,0 +1,24 @@
+using System.Net.Http.Json;
+
+namespace Rendanix.Patient.Client;
+
+/// <summary>
+/// 访问客户端基类：以 POST /api/{资源}/{方法} 调用后端，请求与结果为 JSON
+/// </summary>
+/// <param name="httpClient">BaseAddress 为后端地址的 HttpClient</param>
+/// <param name="resource">资源名，如 inpatient</param>
+public abstract class PatientClient(HttpClient httpClient, string resource)
+{
+    /// <summary>
+    /// 发送请求并读回结果
+    /// </summary>
+    /// <param name="method">方法路由，如 page</param>
+    /// <param name="request">请求数据</param>
+    /// <param name="cancellationToken">取消任务令牌</param>
+    protected async Task<T> PostAsync<T>(string method, object request, CancellationToken cancellationToken)
+    {
+        using var response = await httpClient.PostAsJsonAsync($"api/{resource}/{method}", request, cancellationToken);
+        response.EnsureSuccessStatusCode();
+        return await response.Content.ReadFromJsonAsync<T>(cancellationToken);
+    }
+}

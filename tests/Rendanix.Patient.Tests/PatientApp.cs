@@ -1,0 +1,37 @@
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Mvc.Testing;
+using Xunit;
+
+namespace Rendanix.Patient.Tests;
+
+/// <summary>
+/// The back end on a test server, with a database of its own. Tests use values of their own
+/// (random patient and tenant ids, dates), so rows left by earlier runs do not disturb them.
+/// </summary>
+public class PatientApp : WebApplicationFactory<Program>
+{
+    protected override void ConfigureWebHost(IWebHostBuilder builder)
+    {
+        builder.UseSetting("ConnectionStrings:Patient", "Host=127.0.0.1;Port=5432;Database=patient_test;Username=postgres;Password=postgres");
+    }
+
+    public static long NewId() => Random.Shared.NextInt64(1, long.MaxValue);
+
+    /// <summary>
+    /// Subscribers write some milliseconds after the publishing call returns: reads until done.
+    /// </summary>
+    public static async Task<T> Eventually<T>(Func<Task<T>> read, Func<T, bool> done)
+    {
+        var value = await read();
+        for (var i = 0; i < 100 && !done(value); i++)
+        {
+            await Task.Delay(100);
+            value = await read();
+        }
+        Assert.True(done(value), "the write did not arrive");
+        return value;
+    }
+}
+
+[CollectionDefinition(nameof(PatientApp))]
+public class PatientAppCollection : ICollectionFixture<PatientApp> { }
