@@ -22,6 +22,10 @@ builder.Services.Replace(ServiceDescriptor.Singleton<IStorageInitializer, Patien
 
 builder.Services.AddScoped<IInpatientService, InpatientService>();
 builder.Services.AddSingleton<IInpatientSubscriberService, InpatientSubscriberService>();
+builder.Services.AddScoped<IOutpatientService, OutpatientService>();
+builder.Services.AddSingleton<IOutpatientSubscriberService, OutpatientSubscriberService>();
+builder.Services.AddScoped<IOnlineTenantService, OnlineTenantService>();
+builder.Services.AddSingleton<IOnlineTenantSubscriberService, OnlineTenantSubscriberService>();
 
 var app = builder.Build();
 
@@ -40,5 +44,23 @@ inpatient.MapPost("setpathosisstatus", (SetPathosisStatusRequest request, IInpat
 inpatient.MapPost("setpatienttype", (SetPatientTypeRequest request, IInpatientService service, CancellationToken cancellationToken) => service.SetPatientTypeAsync(request, cancellationToken));
 inpatient.MapPost("sync", (SyncRequest<SetInpatientRequest> request, IInpatientService service, CancellationToken cancellationToken) => service.SyncAsync(request, cancellationToken));
 inpatient.MapPost("delete", (KeyInpatientRequest request, IInpatientService service, CancellationToken cancellationToken) => service.DeleteAsync(request, cancellationToken));
+
+var outpatient = app.MapGroup("/api/outpatient");
+outpatient.MapPost("page", (PageOutpatientRequest request, IOutpatientService service, CancellationToken cancellationToken) => service.PageAsync(request, cancellationToken));
+outpatient.MapPost("list", (ListOutpatientRequest request, IOutpatientService service, CancellationToken cancellationToken) => service.GetListAsync(request, cancellationToken));
+outpatient.MapPost("get", (KeyOutpatientRequest request, IOutpatientService service, CancellationToken cancellationToken) => service.GetAsync(request, cancellationToken));
+outpatient.MapPost("set", (SetOutpatientRequest request, IOutpatientService service, CancellationToken cancellationToken) => service.SetAsync(request, cancellationToken));
+outpatient.MapPost("setpatienttype", (SetPatientTypeRequest request, IOutpatientService service, CancellationToken cancellationToken) => service.SetPatientTypeAsync(request, cancellationToken));
+outpatient.MapPost("sync", (SyncRequest<SetOutpatientRequest> request, IOutpatientService service, CancellationToken cancellationToken) => service.SyncAsync(request, cancellationToken));
+outpatient.MapPost("delete", (KeyOutpatientRequest request, IOutpatientService service, CancellationToken cancellationToken) => service.DeleteAsync(request, cancellationToken));
+
+var onlineTenant = app.MapGroup("/api/onlinetenant");
+onlineTenant.MapPost("page", (PageOnlineTenantRequest request, IOnlineTenantService service, CancellationToken cancellationToken) => service.PageAsync(request, cancellationToken));
+onlineTenant.MapPost("list", (ListOnlineTenantRequest request, IOnlineTenantService service, CancellationToken cancellationToken) => service.GetListAsync(request, cancellationToken));
+onlineTenant.MapPost("get", (KeyOnlineTenantRequest request, IOnlineTenantService service, CancellationToken cancellationToken) => service.GetAsync(request, cancellationToken));
+onlineTenant.MapPost("set", (SetOnlineTenantRequest request, IOnlineTenantService service, CancellationToken cancellationToken) => service.SetAsync(request, cancellationToken));
+onlineTenant.MapPost("sync", (SyncRequest<SetOnlineTenantRequest> request, IOnlineTenantService service, CancellationToken cancellationToken) => service.SyncAsync(request, cancellationToken));
+onlineTenant.MapPost("delete", (KeyOnlineTenantRequest request, IOnlineTenantService service, CancellationToken cancellationToken) => service.DeleteAsync(request, cancellationToken));
+onlineTenant.MapGet("notice/{tenantId}", (long tenantId, IOnlineTenantService service, CancellationToken cancellationToken) => service.GetNoticeAsync(tenantId, cancellationToken));
 
 app.Run();

@@ -21,4 +21,12 @@ public abstract class PatientClient(HttpClient httpClient, string resource)
         response.EnsureSuccessStatusCode();
         return await response.Content.ReadFromJsonAsync<T>(cancellationToken);
     }
+
+    /// <summary>
+    /// 以 GET 读回结果
+    /// </summary>
+    /// <param name="path">资源下的路径，如 notice/1</param>
+    /// <param name="cancellationToken">取消任务令牌</param>
+    protected Task<T> GetJsonAsync<T>(string path, CancellationToken cancellationToken)
+        => httpClient.GetFromJsonAsync<T>($"api/{resource}/{path}", cancellationToken);
 }

@@ -11,10 +11,10 @@ public class InpatientService(PatientDbContext db, ICapPublisher publisher) : II
 {
     /// <inheritdoc />
     [DisplayName("获取病人住院信息分页列表")]
-    public Task<IPagedList<InpatientItemResponse>> PageAsync(PageInpatientRequest request, CancellationToken cancellationToken = default)
+    public async Task<IPagedList<InpatientItemResponse>> PageAsync(PageInpatientRequest request, CancellationToken cancellationToken = default)
     {
         var date = request.InHospatilDate.Date;
-        return db.Inpatients
+        return await db.Inpatients
             .Where(x => !x.IsDeleted && x.InHospatilTime >= date && x.InHospatilTime < date.AddDays(1))
             .OrderByDescending(x => x.InHospatilTime)
             .ToPagedListAsync<InpatientResponse, InpatientItemResponse>(request, cancellationToken);
@@ -38,36 +38,30 @@ public class InpatientService(PatientDbContext db, ICapPublisher publisher) : II
     /// <inheritdoc />
     [DisplayName("设置病人住院信息")]
     public Task<bool> SetAsync(SetInpatientRequest request, CancellationToken cancellationToken = default)
-        => PublishAsync(nameof(SetAsync), request, cancellationToken);
+        => publisher.PublishRequestAsync(InpatientSubscriberService.Topic + nameof(SetAsync), request, cancellationToken);
 
     /// <inheritdoc />
     [DisplayName("设置病人住院信息护理级别")]
     public Task<bool> SetNurseLevelAsync(SetNurseLevelRequest request, CancellationToken cancellationToken = default)
-        => PublishAsync(nameof(SetNurseLevelAsync), request, cancellationToken);
+        => publisher.PublishRequestAsync(InpatientSubscriberService.Topic + nameof(SetNurseLevelAsync), request, cancellationToken);
 
     /// <inheritdoc />
     [DisplayName("设置病人住院信息病情状态")]
     public Task<bool> SetPathosisStatusAsync(SetPathosisStatusRequest request, CancellationToken cancellationToken = default)
-        => PublishAsync(nameof(SetPathosisStatusAsync), request, cancellationToken);
+        => publisher.PublishRequestAsync(InpatientSubscriberService.Topic + nameof(SetPathosisStatusAsync), request, cancellationToken);
 
     /// <inheritdoc />
     [DisplayName("设置病人住院信息贫困户类别")]
     public Task<bool> SetPatientTypeAsync(SetPatientTypeRequest request, CancellationToken cancellationToken = default)
-        => PublishAsync(nameof(SetPatientTypeAsync), request, cancellationToken);
+        => publisher.PublishRequestAsync(InpatientSubscriberService.Topic + nameof(SetPatientTypeAsync), request, cancellationToken);
 
     /// <inheritdoc />
     [DisplayName("同步病人住院信息")]
     public Task<bool> SyncAsync(SyncRequest<SetInpatientRequest> request, CancellationToken cancellationToken = default)
-        => PublishAsync(nameof(SyncAsync), request, cancellationToken);
+        => publisher.PublishRequestAsync(InpatientSubscriberService.Topic + nameof(SyncAsync), request, cancellationToken);
 
     /// <inheritdoc />
     [DisplayName("删除病人住院信息")]
     public Task<bool> DeleteAsync(KeyInpatientRequest request, CancellationToken cancellationToken = default)
-        => PublishAsync(nameof(DeleteAsync), request, cancellationToken);
-
-    private async Task<bool> PublishAsync<T>(string method, T request, CancellationToken cancellationToken)
-    {
-        await publisher.PublishAsync(InpatientSubscriberService.Topic + method, request, cancellationToken: cancellationToken);
-        return true;
-    }
+        => publisher.PublishRequestAsync(InpatientSubscriberService.Topic + nameof(DeleteAsync), request, cancellationToken);
 }

@@ -1,15 +1,27 @@
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
 namespace Rendanix.Patient.Tests;
 
 /// <summary>
-/// The back end on a test server, with a database of its own. Tests use values of their own
-/// (random patient and tenant ids, dates), so rows left by earlier runs do not disturb them.
+/// The back end on a test server, with a database of its own whose rows are cleared at start.
+/// Tests use values of their own (random patient and tenant ids, dates), so that one test's rows
+/// do not disturb another's.
 /// </summary>
 public class PatientApp : WebApplicationFactory<Program>
 {
+    public PatientApp()
+    {
+        using var scope = Services.CreateScope();
+        var db = scope.ServiceProvider.GetRequiredService<PatientDbContext>();
+        db.Inpatients.ExecuteDelete();
+        db.Outpatients.ExecuteDelete();
+        db.OnlineTenants.ExecuteDelete();
+    }
+
     protected override void ConfigureWebHost(IWebHostBuilder builder)
     {
         builder.UseSetting("ConnectionStrings:Patient", "Host=127.0.0.1;Port=5432;Database=patient_test;Username=postgres;Password=postgres");

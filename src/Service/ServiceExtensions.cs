@@ -6,12 +6,12 @@ namespace Rendanix.Patient.Service;
 /// <summary>
 /// 查询与写入的共用扩展
 /// </summary>
-public static class QueryableExtensions
+public static class ServiceExtensions
 {
     /// <summary>
     /// 取一页数据并复制为项类型，带总条数
     /// </summary>
-    public static async Task<IPagedList<TItem>> ToPagedListAsync<TRow, TItem>(this IQueryable<TRow> query, PageRequest request, CancellationToken cancellationToken = default)
+    public static async Task<PagedList<TItem>> ToPagedListAsync<TRow, TItem>(this IQueryable<TRow> query, PageRequest request, CancellationToken cancellationToken = default)
     {
         var rows = await query.Skip((request.PageIndex - 1) * request.PageSize).Take(request.PageSize).ToListAsync(cancellationToken);
         return new PagedList<TItem>
@@ -21,6 +21,15 @@ public static class QueryableExtensions
             PageSize = request.PageSize,
             TotalCount = await query.CountAsync(cancellationToken),
         };
+    }
+
+    /// <summary>
+    /// 把请求发布到 CAP 主题，由订阅服务写入数据库
+    /// </summary>
+    public static async Task<bool> PublishRequestAsync<T>(this ICapPublisher publisher, string topic, T request, CancellationToken cancellationToken = default)
+    {
+        await publisher.PublishAsync(topic, request, cancellationToken: cancellationToken);
+        return true;
     }
 
     /// <summary>
