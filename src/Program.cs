@@ -3,6 +3,7 @@ using DotNetCore.CAP.Persistence;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection.Extensions;
 using Rendanix.Patient;
+using Rendanix.Patient.Hub;
 using Rendanix.Patient.Service;
 
 // Npgsql takes the DateTime values that JSON gives (Kind Unspecified) for timestamp with time zone.
@@ -12,6 +13,7 @@ var builder = WebApplication.CreateBuilder(args);
 var connectionString = builder.Configuration.GetConnectionString("Patient");
 
 builder.Services.AddDbContextFactory<PatientDbContext>(options => options.UseNpgsql(connectionString));
+builder.Services.AddSignalR();
 builder.Services.AddCap(options =>
 {
     options.UsePostgreSql(connectionString);
@@ -33,6 +35,8 @@ using (var scope = app.Services.CreateScope())
 {
     scope.ServiceProvider.GetRequiredService<PatientDbContext>().Database.EnsureCreated();
 }
+
+app.MapHub<PatientHub>("/hubs/patient");
 
 var inpatient = app.MapGroup("/api/inpatient");
 inpatient.MapPost("page", (PageInpatientRequest request, IInpatientService service, CancellationToken cancellationToken) => service.PageAsync(request, cancellationToken));
