@@ -17,6 +17,7 @@ public class InpatientService(PatientDbContext db, ICapPublisher publisher) : II
         return await db.Inpatients
             .Where(x => !x.IsDeleted && x.InHospatilTime >= date && x.InHospatilTime < date.AddDays(1))
             .OrderByDescending(x => x.InHospatilTime)
+            .ThenByDescending(x => x.Id)
             .ToPagedListAsync<InpatientResponse, InpatientItemResponse>(request, cancellationToken);
     }
 

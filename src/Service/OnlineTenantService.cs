@@ -37,6 +37,7 @@ public class OnlineTenantService(PatientDbContext db, ICapPublisher publisher) :
     {
         return await db.OnlineTenants
             .OrderByDescending(x => x.Time)
+            .ThenByDescending(x => x.Id)
             .ToPagedListAsync<OnlineTenant, OnlineTenantItemResponse>(request, cancellationToken);
     }
 

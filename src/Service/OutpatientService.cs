@@ -16,6 +16,7 @@ public class OutpatientService(PatientDbContext db, ICapPublisher publisher) : I
         return await db.Outpatients
             .Where(x => !x.IsDeleted)
             .OrderByDescending(x => x.RegistrationTime)
+            .ThenByDescending(x => x.Id)
             .ToPagedListAsync<OutpatientResponse, OutpatientItemResponse>(request, cancellationToken);
     }
 

@@ -61,6 +61,23 @@ public class InpatientTests(PatientApp app)
     }
 
     [Fact]
+    public async Task Page_WithEqualAdmissionTimes_GivesEachRowOnce()
+    {
+        var date = new DateTime(1000, 1, 1).AddDays(Random.Shared.Next(700_000));
+        var patients = Enumerable.Range(0, 12).Select(_ => NewId()).ToList();
+        Assert.True(await _client.SyncAsync(new SyncRequest<SetInpatientRequest> { Items = patients.Select(x => new SetInpatientRequest { PatientId = x, InHospatilTime = date }).ToList() }));
+        await Eventually(() => _client.PageAsync(new PageInpatientRequest { InHospatilDate = date }), x => x.TotalCount == 12);
+
+        var paged = new List<long>();
+        for (var index = 1; index <= 6; index++)
+        {
+            paged.AddRange((await _client.PageAsync(new PageInpatientRequest { InHospatilDate = date, PageIndex = index, PageSize = 2 })).Items.Select(x => x.PatientId));
+        }
+
+        Assert.Equal(patients.Order(), paged.Order());
+    }
+
+    [Fact]
     public async Task SetOneValue_ChangesOnlyThatValue()
     {
         var row = await SetAndFindAsync(new SetInpatientRequest { PatientId = NewId(), BedName = "B-07", NurseLevel = (NurseLevel)1, PathosisStatus = (PathosisStatus)1, PatientType = (PatientType)1 });

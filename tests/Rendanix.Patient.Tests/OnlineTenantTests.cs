@@ -37,6 +37,22 @@ public class OnlineTenantTests(PatientApp app)
     }
 
     [Fact]
+    public async Task Page_WithEqualTimes_GivesEachRowOnce()
+    {
+        var connections = Enumerable.Range(0, 12).Select(_ => Guid.NewGuid().ToString()).ToList();
+        Assert.True(await _client.SyncAsync(new SyncRequest<SetOnlineTenantRequest> { Items = connections.Select(x => new SetOnlineTenantRequest { ConnectionId = x, Time = new DateTime(5000, 1, 1) }).ToList() }));
+        var total = (await Eventually(() => _client.GetListAsync(new ListOnlineTenantRequest()), x => x.Count(r => connections.Contains(r.ConnectionId)) == 12)).Count();
+
+        var paged = new List<string>();
+        for (var index = 1; (index - 1) * 2 < total; index++)
+        {
+            paged.AddRange((await _client.PageAsync(new PageOnlineTenantRequest { PageIndex = index, PageSize = 2 })).Items.Select(x => x.ConnectionId));
+        }
+
+        Assert.Equal(connections.Order(), paged.Where(connections.Contains).Order());
+    }
+
+    [Fact]
     public async Task Sync_UpdatesKnownRow_AndAddsNewOne()
     {
         var known = await SetAndFindAsync(new SetOnlineTenantRequest { ConnectionId = Guid.NewGuid().ToString(), Name = "North" });

@@ -44,6 +44,22 @@ public class OutpatientTests(PatientApp app)
     }
 
     [Fact]
+    public async Task Page_WithEqualRegistrationTimes_GivesEachRowOnce()
+    {
+        var patients = Enumerable.Range(0, 12).Select(_ => NewId()).ToList();
+        Assert.True(await _client.SyncAsync(new SyncRequest<SetOutpatientRequest> { Items = patients.Select(x => new SetOutpatientRequest { PatientId = x, RegistrationTime = new DateTime(5000, 1, 1) }).ToList() }));
+        var total = (await Eventually(() => _client.GetListAsync(new ListOutpatientRequest()), x => x.Count(r => patients.Contains(r.PatientId)) == 12)).Count();
+
+        var paged = new List<long>();
+        for (var index = 1; (index - 1) * 2 < total; index++)
+        {
+            paged.AddRange((await _client.PageAsync(new PageOutpatientRequest { PageIndex = index, PageSize = 2 })).Items.Select(x => x.PatientId));
+        }
+
+        Assert.Equal(patients.Order(), paged.Where(patients.Contains).Order());
+    }
+
+    [Fact]
     public async Task SetPatientType_ChangesOnlyThatValue()
     {
         var row = await SetAndFindAsync(new SetOutpatientRequest { PatientId = NewId(), Diagenose = "flu", PatientType = (PatientType)1 });
