@@ -19,7 +19,7 @@ public class PatientHub(IOnlineTenantService onlineTenantService) : Hub<IPatient
     {
         var http = Context.GetHttpContext();
         var tenantId = Convert.ToInt64((string)http.Request.Query["tenantId"]);
-        var client = UserAgentParser.Parse(http.Request.Headers.UserAgent);
+        var client = UserAgentParser.Parse(http.Request.Headers.UserAgent.ToString());
         await onlineTenantService.SetAsync(new SetOnlineTenantRequest
         {
             ConnectionId = Context.ConnectionId,
