@@ -47,8 +47,8 @@ public class OnlineTenantSubscriberService(IDbContextFactory<PatientDbContext> f
         {
             db.OnlineTenants.Remove(row);
             await db.SaveChangesAsync(cancellationToken);
+            await NotifyAsync(db, row.Name, false, cancellationToken);
         }
-        await NotifyAsync(db, row?.Name, false, cancellationToken);
     }
 
     private async Task NotifyAsync(PatientDbContext db, string name, bool isOnline, CancellationToken cancellationToken)
