@@ -98,9 +98,9 @@ namespace Rendanix.Patient
         /// <returns></returns>
         public override int GetHashCode()
         {
-            // Upper-casing makes names that differ only in case hash alike, so they land in the
-            // same bucket that Equals treats as equal.
-            return Name.ToUpper().GetHashCode();
+            // Hashes with the comparison that Equals uses, so names that Equals treats as equal
+            // land in the same bucket.
+            return StringComparer.CurrentCultureIgnoreCase.GetHashCode(Name);
         }
 
         public static bool operator ==(TableNames left, TableNames right)

@@ -9,10 +9,13 @@ public class TableNamesTests
     public void Equality_IgnoresCase_AndHashesAlike()
     {
         var lower = new TableNames("inpatient");
+        var hyphenated = new TableNames("In\u00ADpatient");
 
         Assert.True(lower.Equals(TableNames.Inpatient));
         Assert.True(lower.Equals((object)TableNames.Inpatient));
         Assert.Equal(TableNames.Inpatient.GetHashCode(), lower.GetHashCode());
+        Assert.True(hyphenated.Equals(TableNames.Inpatient));
+        Assert.Equal(TableNames.Inpatient.GetHashCode(), hyphenated.GetHashCode());
         Assert.False(TableNames.Inpatient.Equals(TableNames.Outpatient));
         Assert.False(TableNames.Inpatient.Equals((TableNames)null));
         Assert.False(TableNames.Inpatient.Equals((object)"Inpatient"));
