@@ -68,13 +68,9 @@ public class InpatientTests(PatientApp app)
         Assert.True(await _client.SyncAsync(new SyncRequest<SetInpatientRequest> { Items = patients.Select(x => new SetInpatientRequest { PatientId = x, InHospatilTime = date }).ToList() }));
         await Eventually(() => _client.PageAsync(new PageInpatientRequest { InHospatilDate = date }), x => x.TotalCount == 12);
 
-        var paged = new List<long>();
-        for (var index = 1; index <= 6; index++)
-        {
-            paged.AddRange((await _client.PageAsync(new PageInpatientRequest { InHospatilDate = date, PageIndex = index, PageSize = 2 })).Items.Select(x => x.PatientId));
-        }
+        var paged = await ReadPagesOfTwo(12, index => _client.PageAsync(new PageInpatientRequest { InHospatilDate = date, PageIndex = index, PageSize = 2 }));
 
-        Assert.Equal(patients.Order(), paged.Order());
+        Assert.Equal(patients.Order(), paged.Select(x => x.PatientId).Order());
     }
 
     [Fact]

@@ -43,13 +43,9 @@ public class OnlineTenantTests(PatientApp app)
         Assert.True(await _client.SyncAsync(new SyncRequest<SetOnlineTenantRequest> { Items = connections.Select(x => new SetOnlineTenantRequest { ConnectionId = x, Time = new DateTime(5000, 1, 1) }).ToList() }));
         var total = (await Eventually(() => _client.GetListAsync(new ListOnlineTenantRequest()), x => x.Count(r => connections.Contains(r.ConnectionId)) == 12)).Count();
 
-        var paged = new List<string>();
-        for (var index = 1; (index - 1) * 2 < total; index++)
-        {
-            paged.AddRange((await _client.PageAsync(new PageOnlineTenantRequest { PageIndex = index, PageSize = 2 })).Items.Select(x => x.ConnectionId));
-        }
+        var paged = await ReadPagesOfTwo(total, index => _client.PageAsync(new PageOnlineTenantRequest { PageIndex = index, PageSize = 2 }));
 
-        Assert.Equal(connections.Order(), paged.Where(connections.Contains).Order());
+        Assert.Equal(connections.Order(), paged.Select(x => x.ConnectionId).Where(connections.Contains).Order());
     }
 
     [Fact]

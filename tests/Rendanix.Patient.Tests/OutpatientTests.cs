@@ -50,13 +50,9 @@ public class OutpatientTests(PatientApp app)
         Assert.True(await _client.SyncAsync(new SyncRequest<SetOutpatientRequest> { Items = patients.Select(x => new SetOutpatientRequest { PatientId = x, RegistrationTime = new DateTime(5000, 1, 1) }).ToList() }));
         var total = (await Eventually(() => _client.GetListAsync(new ListOutpatientRequest()), x => x.Count(r => patients.Contains(r.PatientId)) == 12)).Count();
 
-        var paged = new List<long>();
-        for (var index = 1; (index - 1) * 2 < total; index++)
-        {
-            paged.AddRange((await _client.PageAsync(new PageOutpatientRequest { PageIndex = index, PageSize = 2 })).Items.Select(x => x.PatientId));
-        }
+        var paged = await ReadPagesOfTwo(total, index => _client.PageAsync(new PageOutpatientRequest { PageIndex = index, PageSize = 2 }));
 
-        Assert.Equal(patients.Order(), paged.Where(patients.Contains).Order());
+        Assert.Equal(patients.Order(), paged.Select(x => x.PatientId).Where(patients.Contains).Order());
     }
 
     [Fact]

@@ -2,6 +2,7 @@ using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
+using Rendanix.Model.Response;
 using Xunit;
 
 namespace Rendanix.Patient.Tests;
@@ -28,6 +29,19 @@ public class PatientApp : WebApplicationFactory<Program>
     }
 
     public static long NewId() => Random.Shared.NextInt64(1, long.MaxValue);
+
+    /// <summary>
+    /// Reads the pages of two rows that hold total rows, and joins their items.
+    /// </summary>
+    public static async Task<List<T>> ReadPagesOfTwo<T>(int total, Func<int, Task<IPagedList<T>>> page)
+    {
+        var items = new List<T>();
+        for (var index = 1; (index - 1) * 2 < total; index++)
+        {
+            items.AddRange((await page(index)).Items);
+        }
+        return items;
+    }
 
     /// <summary>
     /// Subscribers write some milliseconds after the publishing call returns: reads until done.
