@@ -9,9 +9,8 @@ public interface IOnlineTenantClient : ISetClient<SetOnlineTenantRequest>
     /// <summary>
     /// Reads the notice content for one tenant by its raw id rather than a key request object. The
     /// result has the same request type that IPatientHub.NoticeAsync accepts, so it can be passed
-    /// to the hub without mapping. This member carries no DisplayName, unlike the other lookups
-    /// here. SetAsync is inherited from ISetClient, so this interface only declares reads, sync and
-    /// delete.
+    /// to the hub without mapping. SetAsync is inherited from ISetClient, so this interface only
+    /// declares reads, sync and delete.
     /// </summary>
     Task<PatientNoticeRequest> GetNoticeAsync(long tenantId, CancellationToken cancellationToken = default);
 

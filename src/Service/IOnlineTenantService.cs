@@ -10,11 +10,10 @@ public interface IOnlineTenantService : IService
 {
     /// <summary>
     /// Returns the notice for one tenant by its raw id, in the same request type that
-    /// IPatientHub.NoticeAsync takes, so a caller can forward it to the hub as is. Unlike the other
-    /// members of this service, it has no summary or DisplayName. The subscriber interface has no
-    /// matching method, so notices are read only through this service and the client. Set, sync and
-    /// delete are also exposed here as service methods that return a bool, while the subscriber
-    /// versions return a plain Task.
+    /// IPatientHub.NoticeAsync takes, so a caller can forward it to the hub as is. The subscriber
+    /// interface has no matching method, so notices are read only through this service and the
+    /// client. Set, sync and delete are also exposed here as service methods that return a bool,
+    /// while the subscriber versions return a plain Task.
     /// </summary>
     Task<PatientNoticeRequest> GetNoticeAsync(long tenantId, CancellationToken cancellationToken = default);
 
