@@ -1,5 +1,3 @@
-using System.Net.Http.Json;
-
 namespace Rendanix.Patient.Client;
 
 /// <summary>

@@ -30,7 +30,7 @@ public class InpatientTests(PatientApp app)
         await SetAndFindAsync(second);
         var got = await _client.GetAsync(new KeyInpatientRequest { Id = row.Id });
 
-        Assert.NotEqual(777777, row.Id);
+        Assert.NotEqual(first.Id, row.Id);
         Assert.Equal("A-01", got.BedName);
         Assert.Equal((NurseLevel)2, got.NurseLevel);
         Assert.Equal(first.InHospatilTime, got.InHospatilTime);
@@ -66,9 +66,9 @@ public class InpatientTests(PatientApp app)
         var date = new DateTime(1000, 1, 1).AddDays(Random.Shared.Next(700_000));
         var patients = Enumerable.Range(0, 12).Select(_ => NewId()).ToList();
         Assert.True(await _client.SyncAsync(new SyncRequest<SetInpatientRequest> { Items = patients.Select(x => new SetInpatientRequest { PatientId = x, InHospatilTime = date }).ToList() }));
-        await Eventually(() => _client.PageAsync(new PageInpatientRequest { InHospatilDate = date }), x => x.TotalCount == 12);
+        await Eventually(() => _client.PageAsync(new PageInpatientRequest { InHospatilDate = date }), x => x.TotalCount == patients.Count);
 
-        var paged = await ReadPagesOfTwo(12, index => _client.PageAsync(new PageInpatientRequest { InHospatilDate = date, PageIndex = index, PageSize = 2 }));
+        var paged = await ReadPagesOfTwo(patients.Count, index => _client.PageAsync(new PageInpatientRequest { InHospatilDate = date, PageIndex = index, PageSize = 2 }));
 
         Assert.Equal(patients.Order(), paged.Select(x => x.PatientId).Order());
     }

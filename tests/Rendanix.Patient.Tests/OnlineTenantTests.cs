@@ -41,7 +41,7 @@ public class OnlineTenantTests(PatientApp app)
     {
         var connections = Enumerable.Range(0, 12).Select(_ => Guid.NewGuid().ToString()).ToList();
         Assert.True(await _client.SyncAsync(new SyncRequest<SetOnlineTenantRequest> { Items = connections.Select(x => new SetOnlineTenantRequest { ConnectionId = x, Time = new DateTime(5000, 1, 1) }).ToList() }));
-        var total = (await Eventually(() => _client.GetListAsync(new ListOnlineTenantRequest()), x => x.Count(r => connections.Contains(r.ConnectionId)) == 12)).Count();
+        var total = (await Eventually(() => _client.GetListAsync(new ListOnlineTenantRequest()), x => x.Count(r => connections.Contains(r.ConnectionId)) == connections.Count)).Count();
 
         var paged = await ReadPagesOfTwo(total, index => _client.PageAsync(new PageOnlineTenantRequest { PageIndex = index, PageSize = 2 }));
 

@@ -48,7 +48,7 @@ public class OutpatientTests(PatientApp app)
     {
         var patients = Enumerable.Range(0, 12).Select(_ => NewId()).ToList();
         Assert.True(await _client.SyncAsync(new SyncRequest<SetOutpatientRequest> { Items = patients.Select(x => new SetOutpatientRequest { PatientId = x, RegistrationTime = new DateTime(5000, 1, 1) }).ToList() }));
-        var total = (await Eventually(() => _client.GetListAsync(new ListOutpatientRequest()), x => x.Count(r => patients.Contains(r.PatientId)) == 12)).Count();
+        var total = (await Eventually(() => _client.GetListAsync(new ListOutpatientRequest()), x => x.Count(r => patients.Contains(r.PatientId)) == patients.Count)).Count();
 
         var paged = await ReadPagesOfTwo(total, index => _client.PageAsync(new PageOutpatientRequest { PageIndex = index, PageSize = 2 }));
 

@@ -1,4 +1,3 @@
-using Rendanix.Patient;
 using Xunit;
 
 namespace Rendanix.Patient.Tests;
@@ -17,7 +16,7 @@ public class TableNamesTests
         Assert.True(hyphenated.Equals(TableNames.Inpatient));
         Assert.Equal(TableNames.Inpatient.GetHashCode(), hyphenated.GetHashCode());
         Assert.False(TableNames.Inpatient.Equals(TableNames.Outpatient));
-        Assert.False(TableNames.Inpatient.Equals((TableNames)null));
+        Assert.False(TableNames.Inpatient.Equals(null));
         Assert.False(TableNames.Inpatient.Equals((object)"Inpatient"));
     }
 
