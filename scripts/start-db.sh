@@ -12,7 +12,16 @@ if [ -z "${ver:-}" ]; then
   pg_createcluster "$ver" main >/dev/null
   cluster=main status=down
 fi
-[ "$status" = online ] || pg_ctlcluster "$ver" "$cluster" start
+if [ "$status" != online ]; then
+  # A postmaster that was killed leaves its socket lock behind, and while it lingers as a zombie the
+  # new one takes the lock as held: drop each lock whose process is gone, a zombie or no postmaster.
+  for lock in /var/run/postgresql/.s.PGSQL.*.lock; do
+    [ -e "$lock" ] || continue
+    read -r stat comm <<<"$(ps -o stat=,comm= -p "$(head -n 1 "$lock")" || true)"
+    [ "${comm:-}" = postgres ] && [ "${stat#Z}" = "$stat" ] || rm -f "$lock"
+  done
+  pg_ctlcluster "$ver" "$cluster" start
+fi
 for _ in $(seq 1 60); do
   pg_isready -q -h 127.0.0.1 && break
   sleep 1
